@@ -76,6 +76,7 @@ public class TCS_GameplayHandler : MonoBehaviour
 
 		//Assign and set time scale by using TCS_Properties.
 		Time.timeScale = TCS_Properties.Instance.timeScale;
+		AudioListener.pause = false;
 
 		vehicleCamera = FindObjectOfType<TCS_VehicleCamera> ();
 
@@ -148,7 +149,7 @@ public class TCS_GameplayHandler : MonoBehaviour
 			player.SendMessage ("EnableLights", SendMessageOptions.DontRequireReceiver);
 
 		//Sending OnPlayerSpawned message to every function.
-		OnPlayerSpawned (player.GetComponent<TCS_PlayerHandler> ());
+		OnPlayerSpawned?.Invoke (player.GetComponent<TCS_PlayerHandler> ());
 		// DelayedGameOver and ContinueToGame use this handler for coins and engine messages.
 		playerHandler = player.GetComponent<TCS_PlayerHandler> ();
 		//Depending on game type, spawning player.
@@ -270,7 +271,7 @@ public class TCS_GameplayHandler : MonoBehaviour
 		}
 
 		//Sending OnPlayerDied messages to each class.
-		OnPlayerDied ();
+		OnPlayerDied?.Invoke ();
 
         // TotalPlays goes up once per spawn, so this shows an interstitial on every third play.
         // For example, counts 3, 6 and 9 show one, while 4 and 5 do not.

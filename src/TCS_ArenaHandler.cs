@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class TCS_ArenaHandler : MonoBehaviour
+{
+	public GameObject playerVehicle;
+}
