@@ -364,6 +364,7 @@ public class TCS_GameplayHandler : MonoBehaviour
 		if (interstitial.IsLoaded())
 		{
 			interstitial.Show();
+			RequestInterstitial ();
 			print("se mostro inter");
 		}
 		else
