@@ -136,7 +136,7 @@ public class TCS_GameplayHandler : MonoBehaviour
 	{
 
 		//Spawning car.
-		GameObject player = (GameObject)Instantiate (TCS_PlayerVehicles.Instance.vehicles[carIndex].vehicle.gameObject, spawnPoint.position, spawnPoint.rotation);
+		GameObject player = Instantiate (TCS_PlayerVehicles.Instance.vehicles[carIndex].vehicle.gameObject, spawnPoint.position, spawnPoint.rotation);
 
 		// DontRequireReceiver lets vehicles without a matching method ignore the message without
 		// an error.
